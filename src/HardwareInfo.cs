@@ -1,0 +1,487 @@
+using System;
+using System.Text;
+using System.Windows.Forms;
+
+using System.Security;
+
+using System.ComponentModel;
+
+using System.Runtime.InteropServices;
+using System.Resources;
+using System.Reflection;
+
+using System.Management;
+using System.IO;
+
+
+using System.Security.Cryptography;
+using System.Threading;
+
+using lp1TDjjpn0TbK3kjne;
+
+namespace Licensing
+{
+    #region HardwareInfo
+    internal partial class HardwareInfo : LicenseProvider
+    {
+
+        #region GetAssemblyAttribute(System.Reflection.Assembly e, Type n)
+        private string GetAssemblyAttribute(Assembly e, Type n)
+        {
+            try
+            {
+                // Indexing [0] throws when the attribute is absent. The catch turns that into an
+                // empty string.
+                if (n == typeof(AssemblyCompanyAttribute))
+                { AssemblyCompanyAttribute asmCompany = (AssemblyCompanyAttribute)e.GetCustomAttributes(n, false)[0]; return asmCompany.Company.ToString(); }
+                if (n == typeof(AssemblyCopyrightAttribute))
+                { AssemblyCopyrightAttribute asmCopyright = (AssemblyCopyrightAttribute)e.GetCustomAttributes(n, false)[0]; return asmCopyright.Copyright.ToString(); }
+                if (n == typeof(AssemblyDescriptionAttribute))
+                { AssemblyDescriptionAttribute asmDescription = (AssemblyDescriptionAttribute)e.GetCustomAttributes(n, false)[0]; return asmDescription.Description.ToString(); }
+                if (n == typeof(AssemblyProductAttribute))
+                { AssemblyProductAttribute asmProduct = (AssemblyProductAttribute)e.GetCustomAttributes(n, false)[0]; return asmProduct.Product.ToString(); }
+                if (n == typeof(AssemblyTitleAttribute))
+                { AssemblyTitleAttribute asmTitle = (AssemblyTitleAttribute)e.GetCustomAttributes(n, false)[0]; return asmTitle.Title.ToString(); }
+                if (n == typeof(AssemblyTrademarkAttribute))
+                { AssemblyTrademarkAttribute asmTrade = (AssemblyTrademarkAttribute)e.GetCustomAttributes(n, false)[0]; return asmTrade.Trademark.ToString(); }
+                // The version text comes from the assembly name, not from an attribute, with two
+                // substrings removed.
+                if (n == typeof(System.Reflection.AssemblyVersionAttribute))
+                { System.Version version = e.GetName().Version; return version.ToString().Replace(StringDecoder.PC5OYOdgq(1782), "").Replace(StringDecoder.PC5OYOdgq(1790), "");}
+                if (n == typeof(System.Reflection.AssemblyName))
+                    return e.GetName().Name;
+
+            }
+            catch
+            {
+                return "";
+            }
+            // A type not listed above yields an empty string.
+            return "";
+        }
+        #endregion GetAssemblyAttribute(System.Reflection.Assembly e, Type n)
+
+        #region ShowMessage(string message)
+        /// <summary>
+        /// All exceptions are swallowed, so callers do not need to guard this call.
+        /// </summary>
+        internal static void ShowMessage(string message)
+        {
+            try
+            {
+                try
+                {
+                    // GetTypes can throw when some types fail to load. Any failure in the search
+                    // falls through to MessageBox.
+                    Type[] types = typeof(HardwareInfo).Assembly.GetTypes();
+
+                    for (int j = 0; j < types.Length; j++)
+                    {
+
+                        object[] customAttributes = types[j].GetCustomAttributes(false);
+
+                        for (int k = 0; k < customAttributes.Length; k++)
+                        {
+
+                            // The first type carrying an attribute with this exact full name
+                            // handles the message. Only the first match is used.
+                            if (customAttributes[k].GetType().FullName == "PXIorpl68ppEKehFeG.a28Nh9KqUScidPX1I5")
+                            {
+                                object[] args = new object[] { message };
+                                // The target is null, so the member is invoked without an
+                                // instance.
+                                types[j].InvokeMember(StringDecoder.PC5OYOdgq(1796), BindingFlags.InvokeMethod, null, null, args);
+                                return;
+                            }
+                        }
+                    }
+
+
+                }
+                catch
+                { }
+
+                // This point is reached when no handler type is found or the invocation failed.
+                try
+                { MessageBox.Show(message); }
+                catch
+                {
+                    LogMessage(StringDecoder.PC5OYOdgq(1822) + message + StringDecoder.PC5OYOdgq(1902));
+                }
+            }
+            catch
+            {
+            }
+        }
+        #endregion ShowMessage(string message)
+
+        internal static void LogMessage(String s)
+        {
+        }
+
+        #region GetApplicationPath()
+        private static string GetApplicationPath()
+        {
+            try
+            {
+                #region To get directory of User Computer Store cachedAppPath
+
+                // The path is resolved once and reused by later calls.
+                if (cachedAppPath == null)
+                {
+                    Assembly _Assembly = Assembly.GetEntryAssembly();
+
+                    // GetEntryAssembly returns null when the process was started from unmanaged
+                    // code, so the executable path is taken from the module instead.
+                    if (_Assembly == null)
+                    {
+                        try
+                        {
+                            StringBuilder sb = new StringBuilder(260);
+                            // A zero module handle asks for the path of the current process's
+                            // executable. The 260-character buffer truncates longer paths.
+                            GetModuleFileName(IntPtr.Zero, sb, sb.Capacity);
+                            cachedAppPath = System.IO.Path.GetFullPath(sb.ToString());
+                        }
+                        catch
+                        {
+                            // Failure is not cached, so the next call tries again.
+                            return "";
+                        }
+                    }
+                    else
+                    {
+                        String _EscapedCodeBase = _Assembly.EscapedCodeBase;
+                        Uri _Uri = new Uri(_EscapedCodeBase);
+
+                        // When the code base URI has this scheme it is turned into a local path.
+                        // Otherwise the URI text is kept as it is.
+                        if (_Uri.Scheme == StringDecoder.PC5OYOdgq(1932))
+                            cachedAppPath = UriToLocalPath(_EscapedCodeBase);
+                        else
+                            cachedAppPath = _Uri.ToString();
+                    }
+                }
+
+                #endregion To get directory of User Computer Store cachedAppPath
+                return cachedAppPath;
+
+            }
+            catch
+            {
+                return "";
+            }
+        }
+        #endregion GetApplicationPath()
+
+        #region UriToLocalPath(String localDirectoryName)
+        internal static String UriToLocalPath(String localDirectoryName)
+        {
+            Uri _Uri = new Uri(localDirectoryName);
+            // LocalPath excludes the fragment, so a path containing '#' would otherwise be cut at
+            // that character.
+            return
+                _Uri.LocalPath + _Uri.Fragment;
+        }
+        #endregion UriToLocalPath(String localDirectoryName)
+
+
+        #region BuildLicenseKey(bool board, bool mac, bool processor, bool device, bool system, bool serial, bool useCache)
+        /// <summary>
+        /// Groups are built in a fixed order: system, board, mac, processor, device, serial. A
+        /// disabled group hashes the preceding text, so reordering or changing any group changes
+        /// every later disabled group.
+        /// </summary>
+        internal static String BuildLicenseKey(bool board, bool mac, bool processor, bool device, bool system, bool serial, bool useCache)
+        {
+            bool lockTaken = false;
+            try
+            {
+                // The lockTaken flag lets the finally block release the lock only if it was
+                // actually acquired. Cache reads and builds are serialised on LockObject.
+                Monitor.Enter(HardwareInfo.LockObject, ref lockTaken);
+
+                // A null or short cache is ignored and the key is rebuilt from hardware.
+                if (useCache && cachedKeyPrimary != null && cachedKeyPrimary.Length >= 29)
+                    return FormatKeySegments(cachedKeyPrimary, board, mac, processor, device, system, serial);
+
+                String hex = StringDecoder.PC5OYOdgq(1944);
+                String separator = StringDecoder.PC5OYOdgq(304);
+                String KeyString = "";
+                byte[] _hash;
+
+                if (system)
+                {
+                    // Indexes up to byte 15 are read from each hash, so FlPpJFywf must return at
+                    // least 16 bytes.
+                    _hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(GetSystemId()));
+                    KeyString = _hash[3].ToString(hex) + _hash[11].ToString(hex) + separator;
+                }
+                else
+                    KeyString = StringDecoder.PC5OYOdgq(1952);
+
+                // Setting _hash to null sends a disabled board group to the derived branch below.
+                // A board hash is never null, so it takes the hardware branch.
+                if (board)
+                    _hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(GetBoardSerial()));
+                else
+                    _hash = null;
+                if (_hash != null)
+                    KeyString += _hash[3].ToString(hex) + _hash[11].ToString(hex) + separator;
+                else
+                {
+                    // The byte pairs used for disabled groups (6/7, 15/7, 2/14, 1/9, 6/8) must
+                    // match BuildLicenseKeyFallback and FormatKeySegments, or a cached key and a
+                    // rebuilt key will disagree.
+                    _hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(KeyString));
+                    KeyString += _hash[6].ToString(hex) + _hash[7].ToString(hex) + separator;
+                }
+
+                if (mac)
+                {
+                    _hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(GetMacAddress()));
+                    KeyString += _hash[3].ToString(hex) + _hash[11].ToString(hex) + separator;
+                }
+                else
+                {
+                    _hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(KeyString));
+                    KeyString += _hash[15].ToString(hex) + _hash[7].ToString(hex) + separator;
+                }
+
+                if (processor)
+                {
+                    _hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(GetProcessorId()));
+                    KeyString += _hash[3].ToString(hex) + _hash[11].ToString(hex) + separator;
+                }
+                else
+                {
+                    _hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(KeyString));
+                    KeyString += _hash[2].ToString(hex) + _hash[14].ToString(hex) + separator;
+                }
+
+                if (device)
+                {
+                    _hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(GetDeviceName()));
+                    KeyString += _hash[3].ToString(hex) + _hash[11].ToString(hex) + separator;
+                }
+                else
+                {
+                    _hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(KeyString));
+                    KeyString += _hash[1].ToString(hex) + _hash[9].ToString(hex) + separator;
+                }
+
+                if (serial)
+                {
+                    _hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(GetSerialNumber()));
+                    // The last group has no trailing separator, which keeps the key at 29
+                    // characters.
+                    KeyString += _hash[3].ToString(hex) + _hash[11].ToString(hex);
+                }
+                else
+                {
+                    _hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(KeyString));
+                    KeyString += _hash[6].ToString(hex) + _hash[8].ToString(hex);
+                }
+
+                return KeyString;
+            }
+            finally
+            {
+                if (lockTaken) Monitor.Exit(HardwareInfo.LockObject);
+            }
+
+        }
+        #endregion BuildLicenseKey(bool board, bool mac, bool processor, bool device, bool system, bool serial, bool useCache)
+
+
+        #region GetKeyPrefix()
+        internal static String GetKeyPrefix()
+        {
+            return StringDecoder.PC5OYOdgq(480);
+        }
+        #endregion GetKeyPrefix()
+
+        #region GetKeyVariant()
+        internal static String GetKeyVariant()
+        {
+            return StringDecoder.PC5OYOdgq(1966);
+        }
+        #endregion GetKeyVariant()
+
+
+        #region GetLicenseKey(bool board, bool mac, bool processor, bool device, bool system, bool serial)
+        internal static String GetLicenseKey(bool board, bool mac, bool processor, bool device, bool system, bool serial)
+        {
+            // Both branches always pass useCache as true.
+            if (GetKeyVariant() == StringDecoder.PC5OYOdgq(1974))
+                return BuildLicenseKeyFallback(board, mac, processor, device, system, serial, true);
+            else
+                return kadBUV6SXb(board, mac, processor, device, system, serial, true);
+        }
+        #endregion GetLicenseKey(bool board, bool mac, bool processor, bool device, bool system, bool serial)
+
+
+        #region BuildLicenseKeyFallback(bool board, bool mac, bool processor, bool adapter, bool system, bool serial, bool useCache)
+        /// <summary>
+        /// Mirrors BuildLicenseKey, but reads GetAdapterIdentifier for the fifth group and
+        /// MdBrfu5EsQ as its cache.
+        /// </summary>
+        internal static String BuildLicenseKeyFallback(bool board, bool mac, bool processor, bool adapter, bool system, bool serial, bool useCache)
+        {
+            bool lockTaken = false;
+            try
+            {
+                Monitor.Enter(HardwareInfo.LockObject, ref lockTaken);
+
+                if (useCache && MdBrfu5EsQ != null && MdBrfu5EsQ.Length >= 29)
+                    return FormatKeySegments(MdBrfu5EsQ, board, mac, processor, adapter, system, serial);
+
+                String hex = StringDecoder.PC5OYOdgq(1944);
+                String separator = StringDecoder.PC5OYOdgq(304);
+                String KeyString = "";
+                byte[] _hash;
+
+                if (system)
+                {
+                    _hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(GetSystemId()));
+                    KeyString = _hash[3].ToString(hex) + _hash[11].ToString(hex) + separator;
+                }
+                else
+                    KeyString = StringDecoder.PC5OYOdgq(1952);
+
+                if (board)
+                {
+                    _hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(GetBoardSerial()));
+                    KeyString += _hash[3].ToString(hex) + _hash[11].ToString(hex) + separator;
+                }
+                else
+                {
+                    _hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(KeyString));
+                    KeyString += _hash[6].ToString(hex) + _hash[7].ToString(hex) + separator;
+                }
+
+                if (mac)
+                {
+                    _hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(GetMacAddress()));
+                    KeyString += _hash[3].ToString(hex) + _hash[11].ToString(hex) + separator;
+                }
+                else
+                {
+                    _hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(KeyString));
+                    KeyString += _hash[15].ToString(hex) + _hash[7].ToString(hex) + separator;
+                }
+
+                if (processor)
+                {
+                    _hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(GetProcessorId()));
+                    KeyString += _hash[3].ToString(hex) + _hash[11].ToString(hex) + separator;
+                }
+                else
+                {
+                    _hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(KeyString));
+                    KeyString += _hash[2].ToString(hex) + _hash[14].ToString(hex) + separator;
+                }
+
+                if (adapter)
+                {
+                    _hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(GetAdapterIdentifier()));
+                    KeyString += _hash[3].ToString(hex) + _hash[11].ToString(hex) + separator;
+                }
+                else
+                {
+                    _hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(KeyString));
+                    KeyString += _hash[1].ToString(hex) + _hash[9].ToString(hex) + separator;
+                }
+
+                if (serial)
+                {
+                    _hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(GetSerialNumber()));
+                    KeyString += _hash[3].ToString(hex) + _hash[11].ToString(hex);
+                }
+                else
+                {
+                    _hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(KeyString));
+                    KeyString += _hash[6].ToString(hex) + _hash[8].ToString(hex);
+                }
+
+                return KeyString;
+            }
+            finally
+            {
+                if (lockTaken) Monitor.Exit(HardwareInfo.LockObject);
+            }
+        }
+        #endregion BuildLicenseKeyFallback(bool board, bool mac, bool processor, bool adapter, bool system, bool serial, bool useCache)
+
+        #region FormatKeySegments(String key, bool board, bool mac, bool processor, bool device, bool system, bool serial)
+        /// <summary>
+        /// Reads a cached key laid out as six 4-character groups with one separator after each of
+        /// the first five, so groups start at 0, 5, 10, 15, 20 and 25 and the key is 6 * 4 + 5 = 29
+        /// characters long. The 29-character checks before the calls here rely on this layout.
+        /// </summary>
+        internal static String FormatKeySegments(String key, bool board, bool mac, bool processor, bool device, bool system, bool serial)
+        {
+            String hex = StringDecoder.PC5OYOdgq(1944);
+            String separator = StringDecoder.PC5OYOdgq(304);
+            String s = "";
+
+            if (system)
+                s = key.Substring(0, 4) + separator;
+            else
+                s = StringDecoder.PC5OYOdgq(1952);
+
+
+            // A disabled group is rebuilt from the hash of the text built so far, using the same
+            // byte pairs as the builders. Reformatting a cached key therefore gives the same
+            // result a fresh build with these flags would give.
+            if (board)
+                s = s + key.Substring(5, 4) + separator;
+            else
+            {
+                byte[] _secondByteArray = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(s));
+                s = s + _secondByteArray[6].ToString(hex) + _secondByteArray[7].ToString(hex) + separator;
+            }
+
+
+            if (mac)
+                s = s + key.Substring(10, 4) + separator;
+            else
+            {
+                byte[] _secondByteArray = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(s));
+                s = s + _secondByteArray[15].ToString(hex) + _secondByteArray[7].ToString(hex) + separator;
+            }
+
+
+            if (processor)
+                s = s + key.Substring(15, 4) + separator;
+            else
+            {
+                byte[] _secondByteArray = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(s));
+                s = s + _secondByteArray[2].ToString(hex) + _secondByteArray[14].ToString(hex) + separator;
+            }
+
+
+            if (device)
+                s = s + key.Substring(20, 4) + separator;
+            else
+            {
+                byte[] _secondByteArray = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(s));
+                s = s + _secondByteArray[1].ToString(hex) + _secondByteArray[9].ToString(hex) + separator;
+            }
+
+
+            if (serial)
+                s = s + key.Substring(25, 4);
+            else
+            {
+                byte[] _secondByteArray = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(s));
+                s = s + _secondByteArray[6].ToString(hex) + _secondByteArray[8].ToString(hex);
+            }
+
+            return s;
+        }
+        #endregion FormatKeySegments(String key, bool board, bool mac, bool processor, bool device, bool system, bool serial)
+
+    }
+    #endregion HardwareInfo
+}
