@@ -7,6 +7,8 @@ using System.Net.NetworkInformation;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Timers;
+using lp1TDjjpn0TbK3kjne;
+using oGIqXKkUtk391Iej8r;
 
 namespace Licensing
 {

@@ -316,7 +316,7 @@ namespace Licensing
             if (GetKeyVariant() == StringDecoder.PC5OYOdgq(1974))
                 return BuildLicenseKeyFallback(board, mac, processor, device, system, serial, true);
             else
-                return kadBUV6SXb(board, mac, processor, device, system, serial, true);
+                return BuildLicenseKey(board, mac, processor, device, system, serial, true);
         }
         #endregion GetLicenseKey(bool board, bool mac, bool processor, bool device, bool system, bool serial)
 
