@@ -433,6 +433,10 @@ namespace Licensing
                             }
 
                             xmlReader.ReadString();
+                            if (xmlReader.IsEmptyElement)
+                            {
+                                xmlReader.Read();
+                            }
                             continue;
 
                         case System.Xml.XmlNodeType.EndElement:
@@ -546,6 +550,11 @@ namespace Licensing
                 int signatureLength = signature.Length;
 
                 if (signatureLength != this.octetLength)
+                {
+                    return false;
+                }
+
+                if (!System.Object.ReferenceEquals(this.Modulus, null) && new HardwareInfo.LargeInteger(signature) >= this.Modulus)
                 {
                     return false;
                 }
@@ -696,6 +705,10 @@ namespace Licensing
                 }
 
                 string text = reader.ReadString();
+                if (reader.IsEmptyElement)
+                {
+                    reader.Read();
+                }
                 byte[] bytes = System.Convert.FromBase64String(text);
                 HardwareInfo.LargeInteger value = new HardwareInfo.LargeInteger(bytes);
                 target = value;

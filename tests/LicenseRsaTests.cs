@@ -1,6 +1,7 @@
 using System;
 using System.Security.Cryptography;
 using System.Text;
+using System.Threading.Tasks;
 using Licensing;
 using Xunit;
 
@@ -83,8 +84,18 @@ namespace Licensing.Tests
 
             Assert.Throws<ArgumentException>(() => rsa.EncryptRaw(new byte[255]));
             Assert.False(rsa.VerifyHash(new byte[16], new byte[255]));
+            Assert.False(rsa.VerifyHash(new byte[16], Key.Modulus));
             Assert.Throws<ArgumentException>(() => rsa.EncryptRaw(Key.Modulus));
             Assert.Throws<ArgumentException>(() => rsa.DecryptRaw(new byte[256]));
+        }
+
+        [Fact]
+        public void FromXmlStringEndsOnAnEmptyElement()
+        {
+            HardwareInfo.LicenseRsa rsa = Import(false);
+            Task read = Task.Run(() => rsa.FromXmlString("<RSAKeyValue><Modulus>AQAB</Modulus><D/></RSAKeyValue>"));
+
+            Assert.True(read.Wait(5000));
         }
     }
 }
