@@ -90,12 +90,12 @@ namespace Licensing.Tests
         }
 
         [Fact]
-        public void FromXmlStringEndsOnAnEmptyElement()
+        public async Task FromXmlStringEndsOnAnEmptyElement()
         {
             HardwareInfo.LicenseRsa rsa = Import(false);
             Task read = Task.Run(() => rsa.FromXmlString("<RSAKeyValue><Modulus>AQAB</Modulus><D/></RSAKeyValue>"));
 
-            Assert.True(read.Wait(5000));
+            Assert.Same(read, await Task.WhenAny(read, Task.Delay(5000)));
         }
     }
 }
