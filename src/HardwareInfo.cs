@@ -25,31 +25,31 @@ namespace Licensing
     internal partial class HardwareInfo : LicenseProvider
     {
 
-        #region GetAssemblyAttribute(System.Reflection.Assembly e, Type n)
-        private string GetAssemblyAttribute(Assembly e, Type n)
+        #region GetAssemblyAttribute(System.Reflection.Assembly assembly, Type attributeType)
+        private string GetAssemblyAttribute(Assembly assembly, Type attributeType)
         {
             try
             {
                 // Indexing [0] throws when the attribute is absent. The catch turns that into an
                 // empty string.
-                if (n == typeof(AssemblyCompanyAttribute))
-                { AssemblyCompanyAttribute asmCompany = (AssemblyCompanyAttribute)e.GetCustomAttributes(n, false)[0]; return asmCompany.Company.ToString(); }
-                if (n == typeof(AssemblyCopyrightAttribute))
-                { AssemblyCopyrightAttribute asmCopyright = (AssemblyCopyrightAttribute)e.GetCustomAttributes(n, false)[0]; return asmCopyright.Copyright.ToString(); }
-                if (n == typeof(AssemblyDescriptionAttribute))
-                { AssemblyDescriptionAttribute asmDescription = (AssemblyDescriptionAttribute)e.GetCustomAttributes(n, false)[0]; return asmDescription.Description.ToString(); }
-                if (n == typeof(AssemblyProductAttribute))
-                { AssemblyProductAttribute asmProduct = (AssemblyProductAttribute)e.GetCustomAttributes(n, false)[0]; return asmProduct.Product.ToString(); }
-                if (n == typeof(AssemblyTitleAttribute))
-                { AssemblyTitleAttribute asmTitle = (AssemblyTitleAttribute)e.GetCustomAttributes(n, false)[0]; return asmTitle.Title.ToString(); }
-                if (n == typeof(AssemblyTrademarkAttribute))
-                { AssemblyTrademarkAttribute asmTrade = (AssemblyTrademarkAttribute)e.GetCustomAttributes(n, false)[0]; return asmTrade.Trademark.ToString(); }
+                if (attributeType == typeof(AssemblyCompanyAttribute))
+                { AssemblyCompanyAttribute asmCompany = (AssemblyCompanyAttribute)assembly.GetCustomAttributes(attributeType, false)[0]; return asmCompany.Company.ToString(); }
+                if (attributeType == typeof(AssemblyCopyrightAttribute))
+                { AssemblyCopyrightAttribute asmCopyright = (AssemblyCopyrightAttribute)assembly.GetCustomAttributes(attributeType, false)[0]; return asmCopyright.Copyright.ToString(); }
+                if (attributeType == typeof(AssemblyDescriptionAttribute))
+                { AssemblyDescriptionAttribute asmDescription = (AssemblyDescriptionAttribute)assembly.GetCustomAttributes(attributeType, false)[0]; return asmDescription.Description.ToString(); }
+                if (attributeType == typeof(AssemblyProductAttribute))
+                { AssemblyProductAttribute asmProduct = (AssemblyProductAttribute)assembly.GetCustomAttributes(attributeType, false)[0]; return asmProduct.Product.ToString(); }
+                if (attributeType == typeof(AssemblyTitleAttribute))
+                { AssemblyTitleAttribute asmTitle = (AssemblyTitleAttribute)assembly.GetCustomAttributes(attributeType, false)[0]; return asmTitle.Title.ToString(); }
+                if (attributeType == typeof(AssemblyTrademarkAttribute))
+                { AssemblyTrademarkAttribute asmTrade = (AssemblyTrademarkAttribute)assembly.GetCustomAttributes(attributeType, false)[0]; return asmTrade.Trademark.ToString(); }
                 // The version text comes from the assembly name, not from an attribute, with two
                 // substrings removed.
-                if (n == typeof(System.Reflection.AssemblyVersionAttribute))
-                { System.Version version = e.GetName().Version; return version.ToString().Replace(StringDecoder.PC5OYOdgq(1782), "").Replace(StringDecoder.PC5OYOdgq(1790), "");}
-                if (n == typeof(System.Reflection.AssemblyName))
-                    return e.GetName().Name;
+                if (attributeType == typeof(System.Reflection.AssemblyVersionAttribute))
+                { System.Version version = assembly.GetName().Version; return version.ToString().Replace(StringDecoder.PC5OYOdgq(1782), "").Replace(StringDecoder.PC5OYOdgq(1790), "");}
+                if (attributeType == typeof(System.Reflection.AssemblyName))
+                    return assembly.GetName().Name;
 
             }
             catch
@@ -59,7 +59,7 @@ namespace Licensing
             // A type not listed above yields an empty string.
             return "";
         }
-        #endregion GetAssemblyAttribute(System.Reflection.Assembly e, Type n)
+        #endregion GetAssemblyAttribute(System.Reflection.Assembly assembly, Type attributeType)
 
         #region ShowMessage(string message)
         /// <summary>
@@ -129,11 +129,11 @@ namespace Licensing
                 // The path is resolved once and reused by later calls.
                 if (cachedAppPath == null)
                 {
-                    Assembly _Assembly = Assembly.GetEntryAssembly();
+                    Assembly assembly = Assembly.GetEntryAssembly();
 
                     // GetEntryAssembly returns null when the process was started from unmanaged
                     // code, so the executable path is taken from the module instead.
-                    if (_Assembly == null)
+                    if (assembly == null)
                     {
                         try
                         {
@@ -151,15 +151,15 @@ namespace Licensing
                     }
                     else
                     {
-                        String _EscapedCodeBase = _Assembly.EscapedCodeBase;
-                        Uri _Uri = new Uri(_EscapedCodeBase);
+                        String escapedCodeBase = assembly.EscapedCodeBase;
+                        Uri uri = new Uri(escapedCodeBase);
 
                         // When the code base URI has this scheme it is turned into a local path.
                         // Otherwise the URI text is kept as it is.
-                        if (_Uri.Scheme == StringDecoder.PC5OYOdgq(1932))
-                            cachedAppPath = UriToLocalPath(_EscapedCodeBase);
+                        if (uri.Scheme == StringDecoder.PC5OYOdgq(1932))
+                            cachedAppPath = UriToLocalPath(escapedCodeBase);
                         else
-                            cachedAppPath = _Uri.ToString();
+                            cachedAppPath = uri.ToString();
                     }
                 }
 
@@ -174,16 +174,16 @@ namespace Licensing
         }
         #endregion GetApplicationPath()
 
-        #region UriToLocalPath(String localDirectoryName)
-        internal static String UriToLocalPath(String localDirectoryName)
+        #region UriToLocalPath(String uriString)
+        internal static String UriToLocalPath(String uriString)
         {
-            Uri _Uri = new Uri(localDirectoryName);
+            Uri uri = new Uri(uriString);
             // LocalPath excludes the fragment, so a path containing '#' would otherwise be cut at
             // that character.
             return
-                _Uri.LocalPath + _Uri.Fragment;
+                uri.LocalPath + uri.Fragment;
         }
-        #endregion UriToLocalPath(String localDirectoryName)
+        #endregion UriToLocalPath(String uriString)
 
 
         #region BuildLicenseKey(bool board, bool mac, bool processor, bool device, bool system, bool serial, bool useCache)
@@ -207,83 +207,83 @@ namespace Licensing
 
                 String hex = StringDecoder.PC5OYOdgq(1944);
                 String separator = StringDecoder.PC5OYOdgq(304);
-                String KeyString = "";
-                byte[] _hash;
+                String key = "";
+                byte[] hash;
 
                 if (system)
                 {
                     // Indexes up to byte 15 are read from each hash, so FlPpJFywf must return at
                     // least 16 bytes.
-                    _hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(GetSystemId()));
-                    KeyString = _hash[3].ToString(hex) + _hash[11].ToString(hex) + separator;
+                    hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(GetSystemId()));
+                    key = hash[3].ToString(hex) + hash[11].ToString(hex) + separator;
                 }
                 else
-                    KeyString = StringDecoder.PC5OYOdgq(1952);
+                    key = StringDecoder.PC5OYOdgq(1952);
 
-                // Setting _hash to null sends a disabled board group to the derived branch below.
+                // Setting hash to null sends a disabled board group to the derived branch below.
                 // A board hash is never null, so it takes the hardware branch.
                 if (board)
-                    _hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(GetBoardSerial()));
+                    hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(GetBoardSerial()));
                 else
-                    _hash = null;
-                if (_hash != null)
-                    KeyString += _hash[3].ToString(hex) + _hash[11].ToString(hex) + separator;
+                    hash = null;
+                if (hash != null)
+                    key += hash[3].ToString(hex) + hash[11].ToString(hex) + separator;
                 else
                 {
                     // The byte pairs used for disabled groups (6/7, 15/7, 2/14, 1/9, 6/8) must
                     // match BuildLicenseKeyFallback and FormatKeySegments, or a cached key and a
                     // rebuilt key will disagree.
-                    _hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(KeyString));
-                    KeyString += _hash[6].ToString(hex) + _hash[7].ToString(hex) + separator;
+                    hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(key));
+                    key += hash[6].ToString(hex) + hash[7].ToString(hex) + separator;
                 }
 
                 if (mac)
                 {
-                    _hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(GetMacAddress()));
-                    KeyString += _hash[3].ToString(hex) + _hash[11].ToString(hex) + separator;
+                    hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(GetMacAddress()));
+                    key += hash[3].ToString(hex) + hash[11].ToString(hex) + separator;
                 }
                 else
                 {
-                    _hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(KeyString));
-                    KeyString += _hash[15].ToString(hex) + _hash[7].ToString(hex) + separator;
+                    hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(key));
+                    key += hash[15].ToString(hex) + hash[7].ToString(hex) + separator;
                 }
 
                 if (processor)
                 {
-                    _hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(GetProcessorId()));
-                    KeyString += _hash[3].ToString(hex) + _hash[11].ToString(hex) + separator;
+                    hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(GetProcessorId()));
+                    key += hash[3].ToString(hex) + hash[11].ToString(hex) + separator;
                 }
                 else
                 {
-                    _hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(KeyString));
-                    KeyString += _hash[2].ToString(hex) + _hash[14].ToString(hex) + separator;
+                    hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(key));
+                    key += hash[2].ToString(hex) + hash[14].ToString(hex) + separator;
                 }
 
                 if (device)
                 {
-                    _hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(GetDeviceName()));
-                    KeyString += _hash[3].ToString(hex) + _hash[11].ToString(hex) + separator;
+                    hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(GetDeviceName()));
+                    key += hash[3].ToString(hex) + hash[11].ToString(hex) + separator;
                 }
                 else
                 {
-                    _hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(KeyString));
-                    KeyString += _hash[1].ToString(hex) + _hash[9].ToString(hex) + separator;
+                    hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(key));
+                    key += hash[1].ToString(hex) + hash[9].ToString(hex) + separator;
                 }
 
                 if (serial)
                 {
-                    _hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(GetSerialNumber()));
+                    hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(GetSerialNumber()));
                     // The last group has no trailing separator, which keeps the key at 29
                     // characters.
-                    KeyString += _hash[3].ToString(hex) + _hash[11].ToString(hex);
+                    key += hash[3].ToString(hex) + hash[11].ToString(hex);
                 }
                 else
                 {
-                    _hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(KeyString));
-                    KeyString += _hash[6].ToString(hex) + _hash[8].ToString(hex);
+                    hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(key));
+                    key += hash[6].ToString(hex) + hash[8].ToString(hex);
                 }
 
-                return KeyString;
+                return key;
             }
             finally
             {
@@ -338,73 +338,73 @@ namespace Licensing
 
                 String hex = StringDecoder.PC5OYOdgq(1944);
                 String separator = StringDecoder.PC5OYOdgq(304);
-                String KeyString = "";
-                byte[] _hash;
+                String key = "";
+                byte[] hash;
 
                 if (system)
                 {
-                    _hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(GetSystemId()));
-                    KeyString = _hash[3].ToString(hex) + _hash[11].ToString(hex) + separator;
+                    hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(GetSystemId()));
+                    key = hash[3].ToString(hex) + hash[11].ToString(hex) + separator;
                 }
                 else
-                    KeyString = StringDecoder.PC5OYOdgq(1952);
+                    key = StringDecoder.PC5OYOdgq(1952);
 
                 if (board)
                 {
-                    _hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(GetBoardSerial()));
-                    KeyString += _hash[3].ToString(hex) + _hash[11].ToString(hex) + separator;
+                    hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(GetBoardSerial()));
+                    key += hash[3].ToString(hex) + hash[11].ToString(hex) + separator;
                 }
                 else
                 {
-                    _hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(KeyString));
-                    KeyString += _hash[6].ToString(hex) + _hash[7].ToString(hex) + separator;
+                    hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(key));
+                    key += hash[6].ToString(hex) + hash[7].ToString(hex) + separator;
                 }
 
                 if (mac)
                 {
-                    _hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(GetMacAddress()));
-                    KeyString += _hash[3].ToString(hex) + _hash[11].ToString(hex) + separator;
+                    hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(GetMacAddress()));
+                    key += hash[3].ToString(hex) + hash[11].ToString(hex) + separator;
                 }
                 else
                 {
-                    _hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(KeyString));
-                    KeyString += _hash[15].ToString(hex) + _hash[7].ToString(hex) + separator;
+                    hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(key));
+                    key += hash[15].ToString(hex) + hash[7].ToString(hex) + separator;
                 }
 
                 if (processor)
                 {
-                    _hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(GetProcessorId()));
-                    KeyString += _hash[3].ToString(hex) + _hash[11].ToString(hex) + separator;
+                    hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(GetProcessorId()));
+                    key += hash[3].ToString(hex) + hash[11].ToString(hex) + separator;
                 }
                 else
                 {
-                    _hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(KeyString));
-                    KeyString += _hash[2].ToString(hex) + _hash[14].ToString(hex) + separator;
+                    hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(key));
+                    key += hash[2].ToString(hex) + hash[14].ToString(hex) + separator;
                 }
 
                 if (adapter)
                 {
-                    _hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(GetAdapterIdentifier()));
-                    KeyString += _hash[3].ToString(hex) + _hash[11].ToString(hex) + separator;
+                    hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(GetAdapterIdentifier()));
+                    key += hash[3].ToString(hex) + hash[11].ToString(hex) + separator;
                 }
                 else
                 {
-                    _hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(KeyString));
-                    KeyString += _hash[1].ToString(hex) + _hash[9].ToString(hex) + separator;
+                    hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(key));
+                    key += hash[1].ToString(hex) + hash[9].ToString(hex) + separator;
                 }
 
                 if (serial)
                 {
-                    _hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(GetSerialNumber()));
-                    KeyString += _hash[3].ToString(hex) + _hash[11].ToString(hex);
+                    hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(GetSerialNumber()));
+                    key += hash[3].ToString(hex) + hash[11].ToString(hex);
                 }
                 else
                 {
-                    _hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(KeyString));
-                    KeyString += _hash[6].ToString(hex) + _hash[8].ToString(hex);
+                    hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(key));
+                    key += hash[6].ToString(hex) + hash[8].ToString(hex);
                 }
 
-                return KeyString;
+                return key;
             }
             finally
             {
@@ -438,8 +438,8 @@ namespace Licensing
                 s = s + key.Substring(5, 4) + separator;
             else
             {
-                byte[] _secondByteArray = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(s));
-                s = s + _secondByteArray[6].ToString(hex) + _secondByteArray[7].ToString(hex) + separator;
+                byte[] hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(s));
+                s = s + hash[6].ToString(hex) + hash[7].ToString(hex) + separator;
             }
 
 
@@ -447,8 +447,8 @@ namespace Licensing
                 s = s + key.Substring(10, 4) + separator;
             else
             {
-                byte[] _secondByteArray = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(s));
-                s = s + _secondByteArray[15].ToString(hex) + _secondByteArray[7].ToString(hex) + separator;
+                byte[] hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(s));
+                s = s + hash[15].ToString(hex) + hash[7].ToString(hex) + separator;
             }
 
 
@@ -456,8 +456,8 @@ namespace Licensing
                 s = s + key.Substring(15, 4) + separator;
             else
             {
-                byte[] _secondByteArray = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(s));
-                s = s + _secondByteArray[2].ToString(hex) + _secondByteArray[14].ToString(hex) + separator;
+                byte[] hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(s));
+                s = s + hash[2].ToString(hex) + hash[14].ToString(hex) + separator;
             }
 
 
@@ -465,8 +465,8 @@ namespace Licensing
                 s = s + key.Substring(20, 4) + separator;
             else
             {
-                byte[] _secondByteArray = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(s));
-                s = s + _secondByteArray[1].ToString(hex) + _secondByteArray[9].ToString(hex) + separator;
+                byte[] hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(s));
+                s = s + hash[1].ToString(hex) + hash[9].ToString(hex) + separator;
             }
 
 
@@ -474,8 +474,8 @@ namespace Licensing
                 s = s + key.Substring(25, 4);
             else
             {
-                byte[] _secondByteArray = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(s));
-                s = s + _secondByteArray[6].ToString(hex) + _secondByteArray[8].ToString(hex);
+                byte[] hash = StringDecoder.FlPpJFywf(System.Text.Encoding.Unicode.GetBytes(s));
+                s = s + hash[6].ToString(hex) + hash[8].ToString(hex);
             }
 
             return s;
