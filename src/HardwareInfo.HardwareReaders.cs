@@ -234,7 +234,7 @@ namespace Licensing
         /// </summary>
         private static string GetBoardSerial()
         {
-            if (!FudrTJlp7I)
+            if (!boardSerialLoaded)
             {
                 try
                 {
@@ -269,7 +269,7 @@ namespace Licensing
                 catch
                 {
                 }
-                FudrTJlp7I = true;
+                boardSerialLoaded = true;
             }
             if (cachedBoardSerial == string.Empty)
             {
@@ -539,14 +539,14 @@ namespace Licensing
                     ManagementObjectCollection managementObjectCollection = QueryInstances(StringDecoder.PC5OYOdgq(2742));
                     // Four properties joined in a fixed order. Changing the order or the set
                     // changes the identifier for every machine.
-                    dsaruX18B5 = GetPropertyValue(managementObjectCollection, StringDecoder.PC5OYOdgq(2280)) + GetPropertyValue(managementObjectCollection, StringDecoder.PC5OYOdgq(2766)) + GetPropertyValue(managementObjectCollection, StringDecoder.PC5OYOdgq(2804)) + GetPropertyValue(managementObjectCollection, StringDecoder.PC5OYOdgq(2830));
+                    cachedSystemId = GetPropertyValue(managementObjectCollection, StringDecoder.PC5OYOdgq(2280)) + GetPropertyValue(managementObjectCollection, StringDecoder.PC5OYOdgq(2766)) + GetPropertyValue(managementObjectCollection, StringDecoder.PC5OYOdgq(2804)) + GetPropertyValue(managementObjectCollection, StringDecoder.PC5OYOdgq(2830));
                 }
                 catch
                 {
-                    dsaruX18B5 = "";
+                    cachedSystemId = "";
                 }
             }
-            return dsaruX18B5;
+            return cachedSystemId;
         }
 
         /// <summary>
@@ -693,9 +693,9 @@ namespace Licensing
         /// </summary>
         private static string GetDeviceName()
         {
-            if (!YgVreaDT1c)
+            if (!deviceNameLoaded)
             {
-                YgVreaDT1c = true;
+                deviceNameLoaded = true;
                 try
                 {
                     string text = string.Empty;

@@ -20,9 +20,9 @@ namespace Licensing
 
         internal static string cachedKeyPrimary;
 
-        internal static string MdBrfu5EsQ;
+        internal static string cachedKeyFallback;
 
-        internal static bool FudrTJlp7I;
+        internal static bool boardSerialLoaded;
 
         internal static string cachedBoardSerial = "";
 
@@ -40,7 +40,7 @@ namespace Licensing
 
         internal static bool systemIdLoaded;
 
-        internal static string dsaruX18B5 = "";
+        internal static string cachedSystemId = "";
 
         internal static bool serialNumberLoaded;
 
@@ -54,7 +54,7 @@ namespace Licensing
 
         internal static string cachedMatchedValue = "";
 
-        internal static bool YgVreaDT1c;
+        internal static bool deviceNameLoaded;
 
         internal static string cachedDeviceName = "";
 

@@ -324,7 +324,7 @@ namespace Licensing
         #region BuildLicenseKeyFallback(bool board, bool mac, bool processor, bool adapter, bool system, bool serial, bool useCache)
         /// <summary>
         /// Mirrors BuildLicenseKey, but reads GetAdapterIdentifier for the fifth group and
-        /// MdBrfu5EsQ as its cache.
+        /// cachedKeyFallback as its cache.
         /// </summary>
         internal static String BuildLicenseKeyFallback(bool board, bool mac, bool processor, bool adapter, bool system, bool serial, bool useCache)
         {
@@ -333,8 +333,8 @@ namespace Licensing
             {
                 Monitor.Enter(HardwareInfo.LockObject, ref lockTaken);
 
-                if (useCache && MdBrfu5EsQ != null && MdBrfu5EsQ.Length >= 29)
-                    return FormatKeySegments(MdBrfu5EsQ, board, mac, processor, adapter, system, serial);
+                if (useCache && cachedKeyFallback != null && cachedKeyFallback.Length >= 29)
+                    return FormatKeySegments(cachedKeyFallback, board, mac, processor, adapter, system, serial);
 
                 String hex = StringDecoder.PC5OYOdgq(1944);
                 String separator = StringDecoder.PC5OYOdgq(304);
