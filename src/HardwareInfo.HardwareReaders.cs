@@ -316,7 +316,7 @@ namespace Licensing
             {
                 try
                 {
-                    string text = GetFirmwareTableHex();
+                    string text = GetAdapterAddressHex();
                     if (text.Length == 0)
                     {
                         text = string.Empty;
@@ -764,34 +764,33 @@ namespace Licensing
         /// grows to the size now held in size and the call runs once more. Any other nonzero result
         /// frees the buffer and returns "".
         /// </summary>
-        internal static string GetFirmwareTableHex()
+        internal static string GetAdapterAddressHex()
         {
             string text = string.Empty;
             try
             {
-                long size = Marshal.SizeOf(typeof(iAYW1EECsXuPAGP4tJ));
-                IntPtr intPtr = Marshal.AllocHGlobal(new IntPtr(size));
-                int num = GetAdaptersInfo(intPtr, ref size);
-                if (num == 111)
+                long size = Marshal.SizeOf(typeof(IP_ADAPTER_INFO));
+                IntPtr buffer = Marshal.AllocHGlobal(new IntPtr(size));
+                int result = GetAdaptersInfo(buffer, ref size);
+                if (result == 111)
                 {
-                    intPtr = Marshal.ReAllocHGlobal(intPtr, new IntPtr(size));
-                    num = GetAdaptersInfo(intPtr, ref size);
+                    buffer = Marshal.ReAllocHGlobal(buffer, new IntPtr(size));
+                    result = GetAdaptersInfo(buffer, ref size);
                 }
-                if (num == 0)
+                if (result == 0)
                 {
-                    IntPtr ptr = intPtr;
-                    iAYW1EECsXuPAGP4tJ structure = (iAYW1EECsXuPAGP4tJ)Marshal.PtrToStructure(ptr, typeof(iAYW1EECsXuPAGP4tJ));
+                    IP_ADAPTER_INFO adapter = (IP_ADAPTER_INFO)Marshal.PtrToStructure(buffer, typeof(IP_ADAPTER_INFO));
                     // The byte count comes from the structure itself, so the length of the text
                     // depends on what the call filled in.
-                    for (int i = 0; i < (long)structure.iPQIF9AibY; i++)
+                    for (int i = 0; i < adapter.AddressLength; i++)
                     {
-                        text += structure.OxyIbnLJMq[i].ToString(StringDecoder.PC5OYOdgq(1944));
+                        text += adapter.Address[i].ToString(StringDecoder.PC5OYOdgq(1944));
                     }
-                    Marshal.FreeHGlobal(intPtr);
+                    Marshal.FreeHGlobal(buffer);
                 }
                 else
                 {
-                    Marshal.FreeHGlobal(intPtr);
+                    Marshal.FreeHGlobal(buffer);
                 }
             }
             catch

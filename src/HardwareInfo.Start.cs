@@ -92,7 +92,7 @@ namespace Licensing
         /// The adapter record that GetAdaptersInfo fills, up to the address bytes.
         /// </summary>
         [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
-        internal struct iAYW1EECsXuPAGP4tJ
+        internal struct IP_ADAPTER_INFO
         {
             internal IntPtr Next;
 
@@ -104,10 +104,10 @@ namespace Licensing
             [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 132)]
             internal string Description;
 
-            internal uint iPQIF9AibY;
+            internal uint AddressLength;
 
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = 8)]
-            internal byte[] OxyIbnLJMq;
+            internal byte[] Address;
         }
 
         /// <summary>
