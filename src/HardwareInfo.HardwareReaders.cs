@@ -215,12 +215,12 @@ namespace Licensing
             uint lpNumberOfBytesWritten = 0u;
             // Folder and file name are joined with the string at index 2162, so folder should not
             // already end with it.
-            uint num = CreateFile(folder + StringDecoder.PC5OYOdgq(2162) + fileName, 1073741824u, 2u, IntPtr.Zero, 2u, 0u, IntPtr.Zero);
-            bool flag = WriteFile(num, bytes, (uint)bytes.Length, ref lpNumberOfBytesWritten, IntPtr.Zero);
+            uint handle = CreateFile(folder + StringDecoder.PC5OYOdgq(2162) + fileName, 1073741824u, 2u, IntPtr.Zero, 2u, 0u, IntPtr.Zero);
+            bool written = WriteFile(handle, bytes, (uint)bytes.Length, ref lpNumberOfBytesWritten, IntPtr.Zero);
             // The handle is closed before the result is checked, so it is released even when the
             // write fails.
-            CloseHandle(num);
-            if (!flag)
+            CloseHandle(handle);
+            if (!written)
             {
                 throw new Win32Exception(Marshal.GetLastWin32Error());
             }
@@ -382,12 +382,12 @@ namespace Licensing
                         // sends the method to the GetMacAddress fallback.
                         if (item[StringDecoder.PC5OYOdgq(2680)].ToString().Contains(StringDecoder.PC5OYOdgq(2706)))
                         {
-                            string text2 = item[StringDecoder.PC5OYOdgq(2718)].ToString().Replace(StringDecoder.PC5OYOdgq(2162), "");
-                            macAddresses.Add(text2);
+                            string address = item[StringDecoder.PC5OYOdgq(2718)].ToString().Replace(StringDecoder.PC5OYOdgq(2162), "");
+                            macAddresses.Add(address);
                         }
                     }
-                    string text = "";
-                    int num = int.MaxValue;
+                    string bestAddress = "";
+                    int lowestIndex = int.MaxValue;
                     NetworkInterface[] allNetworkInterfaces = NetworkInterface.GetAllNetworkInterfaces();
                     foreach (NetworkInterface networkInterface in allNetworkInterfaces)
                     {
@@ -399,35 +399,35 @@ namespace Licensing
                         {
                             continue;
                         }
-                        string text2 = networkInterface.GetPhysicalAddress().ToString();
-                        if (!macAddresses.Contains(text2))
+                        string address = networkInterface.GetPhysicalAddress().ToString();
+                        if (!macAddresses.Contains(address))
                         {
                             continue;
                         }
                         IPv4InterfaceProperties iPv4Properties = networkInterface.GetIPProperties().GetIPv4Properties();
                         // A null IPv4 property set excludes the interface. Ties keep the first one
                         // found, because the comparison is strictly less.
-                        if (iPv4Properties != null && iPv4Properties.Index < num)
+                        if (iPv4Properties != null && iPv4Properties.Index < lowestIndex)
                         {
-                            num = iPv4Properties.Index;
-                            text = text2;
+                            lowestIndex = iPv4Properties.Index;
+                            bestAddress = address;
                         }
                     }
-                    string text3 = "";
+                    string formatted = "";
                     // Rebuilds the address in two-character groups joined by the string at index
                     // 304. For example, "001A2B3C4D5E" gives six groups with five joins. An odd
                     // trailing character is dropped, since the loop runs Length / 2 times.
-                    if (text.Length > 0)
+                    if (bestAddress.Length > 0)
                     {
-                        for (int i = 0; i < text.Length / 2; i++)
+                        for (int i = 0; i < bestAddress.Length / 2; i++)
                         {
                             if (i > 0)
                             {
-                                text3 += StringDecoder.PC5OYOdgq(304);
+                                formatted += StringDecoder.PC5OYOdgq(304);
                             }
-                            text3 += text.Substring(i * 2, 2);
+                            formatted += bestAddress.Substring(i * 2, 2);
                         }
-                        cachedNetworkMac = text3;
+                        cachedNetworkMac = formatted;
                     }
                     else
                     {
@@ -586,18 +586,18 @@ namespace Licensing
             cachedAdapterIdentifier = "";
             try
             {
-                ArrayList arrayList = new ArrayList();
+                ArrayList deviceIds = new ArrayList();
                 ManagementObjectSearcher managementObjectSearcher = new ManagementObjectSearcher(StringDecoder.PC5OYOdgq(2894));
                 foreach (ManagementObject managementObject in managementObjectSearcher.Get())
                 {
                     if (managementObject[StringDecoder.PC5OYOdgq(2956)] != null && managementObject[StringDecoder.PC5OYOdgq(2976)] != null && managementObject[StringDecoder.PC5OYOdgq(2976)].ToString() != StringDecoder.PC5OYOdgq(3006) && managementObject[StringDecoder.PC5OYOdgq(2976)].ToString() != StringDecoder.PC5OYOdgq(3016))
                     {
-                        arrayList.Add(managementObject[StringDecoder.PC5OYOdgq(2956)].ToString());
+                        deviceIds.Add(managementObject[StringDecoder.PC5OYOdgq(2956)].ToString());
                     }
                 }
                 managementObjectSearcher = new ManagementObjectSearcher(StringDecoder.PC5OYOdgq(3028));
                 ManagementObjectCollection managementObjectCollection = managementObjectSearcher.Get();
-                foreach (string deviceId in arrayList)
+                foreach (string deviceId in deviceIds)
                 {
                     // The second collection is walked once for every ID, so the cost grows with
                     // both counts.
@@ -610,14 +610,14 @@ namespace Licensing
                         string text = item[StringDecoder.PC5OYOdgq(3098)].ToString();
                         if (text == deviceId && item[StringDecoder.PC5OYOdgq(2308)] != null)
                         {
-                            object obj = item[StringDecoder.PC5OYOdgq(2308)];
+                            object value = item[StringDecoder.PC5OYOdgq(2308)];
                             // An empty value, or one that starts with the control character
                             // U+001F, stops the scan for this ID only, and the next ID is tried.
-                            if (obj == null || obj.ToString() == string.Empty || obj.ToString()[0] == Convert.ToChar(31))
+                            if (value == null || value.ToString() == string.Empty || value.ToString()[0] == Convert.ToChar(31))
                             {
                                 break;
                             }
-                            cachedAdapterIdentifier = obj.ToString().Trim();
+                            cachedAdapterIdentifier = value.ToString().Trim();
                             return cachedAdapterIdentifier;
                         }
                     }
@@ -645,35 +645,35 @@ namespace Licensing
             cachedMatchedValue = "";
             try
             {
-                ArrayList arrayList = new ArrayList();
-                Dictionary<string, string> dictionary = new Dictionary<string, string>();
+                ArrayList deviceIds = new ArrayList();
+                Dictionary<string, string> valuesById = new Dictionary<string, string>();
                 ManagementObjectSearcher managementObjectSearcher = new ManagementObjectSearcher(StringDecoder.PC5OYOdgq(2894));
                 ManagementObjectCollection managementObjectCollection = managementObjectSearcher.Get();
                 foreach (ManagementObject item in managementObjectCollection)
                 {
                     if (item[StringDecoder.PC5OYOdgq(2956)] != null && item[StringDecoder.PC5OYOdgq(2976)] != null && item[StringDecoder.PC5OYOdgq(2976)].ToString() != StringDecoder.PC5OYOdgq(3006) && item[StringDecoder.PC5OYOdgq(2976)].ToString() != StringDecoder.PC5OYOdgq(3016))
                     {
-                        arrayList.Add(item[StringDecoder.PC5OYOdgq(2956)].ToString());
+                        deviceIds.Add(item[StringDecoder.PC5OYOdgq(2956)].ToString());
                         if (item[StringDecoder.PC5OYOdgq(2308)] != null && item[StringDecoder.PC5OYOdgq(2308)].ToString().Trim().Length > 0)
                         {
                             // Indexer assignment, not Add, so a repeated ID keeps the last
                             // non-blank value instead of throwing.
-                            dictionary[item[StringDecoder.PC5OYOdgq(2956)].ToString()] = item[StringDecoder.PC5OYOdgq(2308)].ToString().Trim();
+                            valuesById[item[StringDecoder.PC5OYOdgq(2956)].ToString()] = item[StringDecoder.PC5OYOdgq(2308)].ToString().Trim();
                         }
                     }
                 }
                 managementObjectSearcher = new ManagementObjectSearcher(StringDecoder.PC5OYOdgq(3028));
                 managementObjectCollection = managementObjectSearcher.Get();
-                foreach (string deviceId in arrayList)
+                foreach (string deviceId in deviceIds)
                 {
-                    foreach (ManagementObject item2 in managementObjectCollection)
+                    foreach (ManagementObject item in managementObjectCollection)
                     {
-                        if (item2[StringDecoder.PC5OYOdgq(3098)] != null)
+                        if (item[StringDecoder.PC5OYOdgq(3098)] != null)
                         {
-                            string text = item2[StringDecoder.PC5OYOdgq(3098)].ToString();
-                            if (text == deviceId && dictionary.ContainsKey(text))
+                            string text = item[StringDecoder.PC5OYOdgq(3098)].ToString();
+                            if (text == deviceId && valuesById.ContainsKey(text))
                             {
-                                cachedMatchedValue = dictionary[text];
+                                cachedMatchedValue = valuesById[text];
                                 return cachedMatchedValue;
                             }
                         }
@@ -746,8 +746,8 @@ namespace Licensing
                     if (cachedDeviceName.Length > 0)
                     {
                         char[] separator = new char[1] { '\\' };
-                        string[] array = cachedDeviceName.Split(separator);
-                        cachedDeviceName = array[array.Length - 1];
+                        string[] parts = cachedDeviceName.Split(separator);
+                        cachedDeviceName = parts[parts.Length - 1];
                     }
                 }
                 catch
