@@ -473,17 +473,17 @@ namespace Licensing
                 bool includePrivateParameters)
             {
                 System.Security.Cryptography.RSAParameters parameters = new System.Security.Cryptography.RSAParameters();
-                parameters.Modulus = this.Modulus.h9I18aM7ck();
-                parameters.Exponent = this.Exponent.h9I18aM7ck();
+                parameters.Modulus = this.Modulus.GetBytes();
+                parameters.Exponent = this.Exponent.GetBytes();
 
                 if (includePrivateParameters)
                 {
-                    parameters.P = this.P.h9I18aM7ck();
-                    parameters.Q = this.Q.h9I18aM7ck();
-                    parameters.DP = this.DP.h9I18aM7ck();
-                    parameters.DQ = this.DQ.h9I18aM7ck();
-                    parameters.InverseQ = this.InverseQ.h9I18aM7ck();
-                    parameters.D = this.D.h9I18aM7ck();
+                    parameters.P = this.P.GetBytes();
+                    parameters.Q = this.Q.GetBytes();
+                    parameters.DP = this.DP.GetBytes();
+                    parameters.DQ = this.DQ.GetBytes();
+                    parameters.InverseQ = this.InverseQ.GetBytes();
+                    parameters.D = this.D.GetBytes();
                 }
 
                 return parameters;
@@ -509,11 +509,9 @@ namespace Licensing
                     throw new System.ArgumentException(lp1TDjjpn0TbK3kjne.StringDecoder.PC5OYOdgq(0x24E4));
                 }
 
-                value = value.Lqn1v4VrYq(this.Exponent, this.Modulus);
+                value = value.ModPow(this.Exponent, this.Modulus);
 
-                byte[] result = value.h9I18aM7ck();
-
-                return PadToLength(result, this.octetLength);
+                return PadToLength(value.GetBytes(), this.octetLength);
             }
 
             public byte[] DecryptRaw(
@@ -536,11 +534,9 @@ namespace Licensing
                     throw new System.ArgumentException(lp1TDjjpn0TbK3kjne.StringDecoder.PC5OYOdgq(0x24E4));
                 }
 
-                value = value.Lqn1v4VrYq(this.D, this.Modulus);
+                value = value.ModPow(this.D, this.Modulus);
 
-                byte[] result = value.h9I18aM7ck();
-
-                return PadToLength(result, this.octetLength);
+                return PadToLength(value.GetBytes(), this.octetLength);
             }
 
             public bool VerifyHash(
@@ -709,9 +705,7 @@ namespace Licensing
                 {
                     reader.Read();
                 }
-                byte[] bytes = System.Convert.FromBase64String(text);
-                HardwareInfo.LargeInteger value = new HardwareInfo.LargeInteger(bytes);
-                target = value;
+                target = new HardwareInfo.LargeInteger(System.Convert.FromBase64String(text));
 
                 return true;
             }
@@ -727,7 +721,7 @@ namespace Licensing
             private uint[] words;
 
             public LargeInteger(
-                W85o4WFbsYhGJqDQ73 marker,
+                SizeMarker marker,
                 uint size)
             {
                 InitGuard.SLV0fFIsptsZtjvFft17();
@@ -785,7 +779,7 @@ namespace Licensing
                 switch (remainder)
                 {
                     case 0x01:
-                        this.words[this.wordCount - 0x01] = (uint)bytes[0x00];
+                        this.words[this.wordCount - 0x01] = bytes[0x00];
                         break;
 
                     case 0x02:
@@ -797,7 +791,7 @@ namespace Licensing
                         break;
                 }
 
-                this.OP01maIX51();
+                this.Normalize();
             }
 
             public LargeInteger(
@@ -815,7 +809,7 @@ namespace Licensing
                 this.wordCount = 0x01;
                 this.words = new uint[] { (uint)value, (uint)(value >> 0x20) };
                 this.wordCount = 0x02;
-                this.OP01maIX51();
+                this.Normalize();
             }
         }
     }

@@ -279,7 +279,7 @@ namespace Licensing
             /// <summary>
             /// Drops leading zero words, keeping at least one.
             /// </summary>
-            internal void OP01maIX51()
+            internal void Normalize()
             {
                 while (this.wordCount > 0x01 && this.words[this.wordCount - 0x01] == 0x00)
                 {
@@ -290,7 +290,7 @@ namespace Licensing
             /// <summary>
             /// The value as big-endian bytes without leading zero bytes.
             /// </summary>
-            internal byte[] h9I18aM7ck()
+            internal byte[] GetBytes()
             {
                 return ToBigEndian(this.ToBigInteger());
             }
@@ -298,7 +298,7 @@ namespace Licensing
             /// <summary>
             /// This value to the power exponent, modulo modulus.
             /// </summary>
-            internal HardwareInfo.LargeInteger Lqn1v4VrYq(HardwareInfo.LargeInteger exponent, HardwareInfo.LargeInteger modulus)
+            internal HardwareInfo.LargeInteger ModPow(HardwareInfo.LargeInteger exponent, HardwareInfo.LargeInteger modulus)
             {
                 return new HardwareInfo.LargeInteger(ToBigEndian(BigInteger.ModPow(this.ToBigInteger(), exponent.ToBigInteger(), modulus.ToBigInteger())));
             }

@@ -1,5 +1,5 @@
 // InitGuard is a stand-in: every constructor calls it first, and here it does nothing.
-// TypeHandleTable and W85o4WFbsYhGJqDQ73 are the real types that the code uses.
+// TypeHandleTable and SizeMarker are the real types that the code uses.
 using System;
 
 namespace oGIqXKkUtk391Iej8r
@@ -28,7 +28,7 @@ namespace RMPY3UNQjIBywECC5Y
     /// <summary>
     /// Marks the constructor of LargeInteger that takes a size.
     /// </summary>
-    internal class W85o4WFbsYhGJqDQ73
+    internal class SizeMarker
     {
     }
 }
